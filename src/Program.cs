@@ -18,7 +18,7 @@ namespace HTTP_R_SPDNS
             if (cmdLine.Length >= 5)
             {
                 //Write Message in Website-Strings
-                string messege = "https://www.spdns.de/nic/update?hostname=<HOSTNAME>&myip=<IP>&user=<USER>&pass=<PASS>";
+                string messege = (Environment.GetEnvironmentVariable("SPDNS_SERVER") ?? "https://www.spdns.de") + "/nic/update?hostname=<HOSTNAME>&myip=<IP>&user=<USER>&pass=<PASS>";
 
                 //Get Variables from Startarguments
                 string hostname = cmdLine[1].ToString();
