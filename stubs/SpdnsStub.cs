@@ -24,9 +24,9 @@ class SpdnsStub
                 context.Response.StatusCode = 404;
             else if (query["user"] != args[1] || query["pass"] != args[2])
                 answer = "badauth";
-            else if (!hosts.ContainsKey(hostname))
+            else if (!hosts.TryGetValue(hostname, out var held))
                 answer = "nohost";
-            else if (hosts[hostname] == ip)
+            else if (held == ip)
                 answer = "nochg " + ip;
             else
             {
